@@ -29,7 +29,7 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.ObjectServices
                     {
                         try
                         {
-                            mInstance = new IxvitixSqlExecutorImpl();
+                            mInstance = new IxvitixProcedureExecutorImpl();
                         }
                         catch (Exception exp)
                         {

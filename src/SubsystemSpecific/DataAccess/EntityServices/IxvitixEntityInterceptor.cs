@@ -6,7 +6,6 @@ using Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices.Hib
 using Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.Util;
 using Intuit.Jalrato.Foundations.Portability.Security;
 using Intuit.Jalrato.Foundations.Portability.Util;
-using Intuit.Jalrato.Foundations.Subsystem.DataAccess.Entity.Extension;
 using NHibernate.Type;
 using NHibernate;
 

@@ -15,7 +15,7 @@ using DbParameter = System.Data.IDbDataParameter;
 
 namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 {
-    public sealed class IxvitixProcedureExecutorImpl
+    public sealed class IxvitixProcedureExecutorImpl : IIxvitixSqlExecutor
     {
         public IxvitixList<Object[]> CallProcedure(
             IDbConnection connection,

@@ -84,6 +84,15 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
             IxvitixParamValidator.CheckIsNotNull(dac, "dac", 0, 0, ((IxvitixIdentifierEnum)IxvitixArchitectureModuleEnum.DataAccess).Id);
         }
 
+        /// <summary>
+        /// Returns a transaction manager whose transactions are opened on the current context of the given component.
+        /// </summary>
+        /// <param name="dac">The dataAccessComponent to storm the transactions</param>
+        public static IxvitixTransactionManager CreateInstance(IIxvitixDataAccessComponent dac)
+        {
+            return new IxvitixTransactionManagerImpl(dac);
+        }
+
         private void SetRefCount(int count)
         {
             sRefcount = count;

@@ -2,7 +2,7 @@ using System.Data;
 using NHibernate.Dialect;
 
 namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices.Hibernate.Dialect {
-    public class IxvitixSybaseAnywhereDialect : SybaseDialect {
+    public class IxvitixSybaseAnywhereDialect : SybaseASA9Dialect {
 		public IxvitixSybaseAnywhereDialect() {
 			RegisterColumnType(DbType.AnsiStringFixedLength, "CHAR(255)");
 			RegisterColumnType(DbType.AnsiStringFixedLength, 255, "CHAR($1)");

@@ -127,7 +127,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 		{
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
 
-			builder.Append(mMetadata.MappedClass.FullName);
+			builder.Append(mMetadata.GetMappedClass(NHibernate.EntityMode.Poco).FullName);
 			builder.Append(": ");
 
 			return builder.Append(ToPureString()).ToString();;
@@ -139,7 +139,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
 
 			builder.Append("IxvitixClassMetadataPoint (");
-			builder.Append(mMetadata.MappedClass.FullName);
+			builder.Append(mMetadata.GetMappedClass(NHibernate.EntityMode.Poco).FullName);
 			builder.Append("):\n");
 			
 			if(mPoints.Count > 0)

@@ -58,7 +58,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 				else if(propTypes[i].IsAssociationType)
 				{
 
-					if(path.HasType(propTypes[i]) == false && mPersistentClass.MappedClass.Name != propTypes[i].ReturnedClass.Name)
+					if(path.HasType(propTypes[i]) == false && mPersistentClass.GetMappedClass(EntityMode.Poco).Name != propTypes[i].ReturnedClass.Name)
 					{
 						IxvitixClassMetadataPath spath = new IxvitixClassMetadataPath(path);
 
