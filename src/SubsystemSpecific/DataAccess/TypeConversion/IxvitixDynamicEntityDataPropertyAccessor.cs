@@ -11,7 +11,7 @@ using Intuit.Jalrato.Foundations.Portability;
 using Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices;
 using Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices.DynamicEntity;
 using Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.Util.Collection;
-using NHibernate.Property;
+using NHibernate.Properties;
 
 namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
 {
@@ -22,6 +22,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
         public sealed class DependentEntityDataGetter : IGetter
         {
             internal DependentEntityDataGetter() { }
+            public object GetForInsert(object owner, System.Collections.IDictionary mergeMap, NHibernate.Engine.ISessionImplementor session) { return Get(owner); }
 
             public object Get(object target)
             {
@@ -108,6 +109,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
         public sealed class AssociatedEntityDataGetter : IGetter
         {
             internal AssociatedEntityDataGetter() { }
+            public object GetForInsert(object owner, System.Collections.IDictionary mergeMap, NHibernate.Engine.ISessionImplementor session) { return Get(owner); }
 
             public object Get(object target)
             {
@@ -185,6 +187,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
         public sealed class EntityDataListGetter : IGetter
         {
             internal EntityDataListGetter() { }
+            public object GetForInsert(object owner, System.Collections.IDictionary mergeMap, NHibernate.Engine.ISessionImplementor session) { return Get(owner); }
 
             public object Get(object target)
             {
@@ -258,6 +261,8 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
                 }
             }
         }
+
+        public bool CanAccessThroughReflectionOptimizer { get { return false; } }
 
         /// <summary>
         /// Default Constructor

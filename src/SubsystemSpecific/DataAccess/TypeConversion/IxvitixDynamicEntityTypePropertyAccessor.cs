@@ -12,7 +12,7 @@ using Intuit.Jalrato.Foundations.Subsystem.DataAccess.Entity;
 using Intuit.Jalrato.Foundations.Subsystem.DataAccess.Util.Collection;
 using Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.Util;
 using NHibernate;
-using NHibernate.Property;
+using NHibernate.Properties;
 
 namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
 {
@@ -22,6 +22,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
         public sealed class IxvitixDynamicEntityTypeDynamicPropertyDefinitionsGetter : IGetter
         {
             internal IxvitixDynamicEntityTypeDynamicPropertyDefinitionsGetter() { }
+            public object GetForInsert(object owner, System.Collections.IDictionary mergeMap, NHibernate.Engine.ISessionImplementor session) { return Get(owner); }
 
             public object Get(object target)
             {
@@ -140,6 +141,8 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
 
         private static readonly IxvitixDynamicEntityTypeDynamicPropertyDefinitionsGetter sDynamicPropertyDefinitionsGetter = new IxvitixDynamicEntityTypeDynamicPropertyDefinitionsGetter();
         private static readonly IxvitixDynamicEntityTypeDynamicPropertyDefinitionsSetter sDynamicPropertyDefinitionsSetter = new IxvitixDynamicEntityTypeDynamicPropertyDefinitionsSetter();
+
+        public bool CanAccessThroughReflectionOptimizer { get { return false; } }
 
         public IxvitixDynamicEntityTypePropertyAccessor() { }
 

@@ -8,7 +8,7 @@
 using System;
 using Intuit.Jalrato.Foundations.Subsystem.DataAccess.Entity;
 using Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices;
-using NHibernate.Property;
+using NHibernate.Properties;
 
 namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
 {
@@ -24,6 +24,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
         public sealed class DynamicValuesGetter : IGetter
         {
             internal DynamicValuesGetter() { }
+            public object GetForInsert(object owner, System.Collections.IDictionary mergeMap, NHibernate.Engine.ISessionImplementor session) { return Get(owner); }
 
 
             /// <summary>
@@ -117,6 +118,8 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
         /// </summary>
         private static DynamicValuesSetter sDynamicValuesSetter = new DynamicValuesSetter();
         private static DynamicValuesGetter sDynamicValuesGetter = new DynamicValuesGetter();
+
+        public bool CanAccessThroughReflectionOptimizer { get { return false; } }
 
         public IxvitixDynamicValuesAccessor()
         {
