@@ -5,11 +5,11 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
     public class IxvitixSybaseAnywhereDialect : SybaseASA9Dialect {
 		public IxvitixSybaseAnywhereDialect() {
 			RegisterColumnType(DbType.AnsiStringFixedLength, "CHAR(255)");
-			RegisterColumnType(DbType.AnsiStringFixedLength, 255, "CHAR($1)");
+			RegisterColumnType(DbType.AnsiStringFixedLength, 255, "CHAR($l)");
 			RegisterColumnType(DbType.AnsiStringFixedLength, 65535, "TEXT");
 			RegisterColumnType(DbType.AnsiStringFixedLength, 16777215, "MEDIUMTEXT");
 			RegisterColumnType(DbType.AnsiString, "VARCHAR(255)");
-			RegisterColumnType(DbType.AnsiString, 255, "VARCHAR($1)");
+			RegisterColumnType(DbType.AnsiString, 255, "VARCHAR($l)");
 			RegisterColumnType(DbType.AnsiString, 65535, "TEXT");
 			RegisterColumnType(DbType.AnsiString, 16777215, "MEDIUMTEXT");
 			RegisterColumnType(DbType.Binary, "LONGBLOB");
@@ -30,17 +30,17 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 			RegisterColumnType(DbType.Int64, "BIGINT");
 			RegisterColumnType(DbType.Single, "FLOAT");
 			RegisterColumnType(DbType.StringFixedLength, "CHAR(255)");
-			RegisterColumnType(DbType.StringFixedLength, 255, "CHAR($1)");
+			RegisterColumnType(DbType.StringFixedLength, 255, "CHAR($l)");
 			RegisterColumnType(DbType.StringFixedLength, 65535, "TEXT");
 			RegisterColumnType(DbType.StringFixedLength, 16777215, "MEDIUMTEXT");
 			RegisterColumnType(DbType.String, "VARCHAR(255)");
-			RegisterColumnType(DbType.String, 255, "VARCHAR($1)");
+			RegisterColumnType(DbType.String, 255, "VARCHAR($l)");
 			RegisterColumnType(DbType.String, 65535, "TEXT");
 			RegisterColumnType(DbType.String, 16777215, "MEDIUMTEXT");
 			RegisterColumnType(DbType.Time, "TIME");
 
-			DefaultProperties["hibernate.connection.driver_class"] =
-				"Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices.Hibernate.Driver.IxvitixSqlAnywhereClientDriver";
+			DefaultProperties["connection.driver_class"] =
+				"Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices.Hibernate.Driver.IxvitixSqlAnywhereClientDriver, Intuit.Jalrato.Foundations.DataAccess";
 			DefaultProperties["hibernate.prepare_sql"] = "false";
 		}
 	}
