@@ -53,13 +53,13 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 		private static void AddConnectionProperties(Configuration config) {
 			IxvitixDataAccessProperties dataAccessProperties = IxvitixDataAccessProperties.Instance;
 
-			config.SetProperty("hibernate.connection.connection_string",
+			config.SetProperty("connection.connection_string",
 				IxvitixDatabaseConnectionInfo.ConnectionUrl);
-			config.SetProperty("hibernate.connection.driver_class",
+			config.SetProperty("connection.driver_class",
 				dataAccessProperties.ConnectionDriver);
-			config.SetProperty("hibernate.connection.provider",
+			config.SetProperty("connection.provider",
 				dataAccessProperties.ConnectionProvider);
-			config.SetProperty("hibernate.dialect",
+			config.SetProperty("dialect",
 				dataAccessProperties.Dialect);
 		}
 
