@@ -99,7 +99,7 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.Entity
         public virtual IIxvitixDynamicValues DynamicValues
         {
             get { return mDynamicValues; }
-            internal set { mDynamicValues = value; }
+            protected internal set { mDynamicValues = value; }
         }
 
         #endregion
