@@ -46,7 +46,7 @@ namespace Intuit.Jalrato.Foundations.Tests.DynamicEntity
             data.EntityDataLists.Add(row);
             IxvitixUniqueId id = (IxvitixUniqueId)DynamicEntityDatabase.Save(associated, data);
 
-            DynamicEntityDatabase.InContext(session =>
+            DynamicEntityDatabase.Read(session =>
             {
                 IxvitixDynamicEntityData loaded = session.Get<IxvitixDynamicEntityData>(id);
                 Assert.NotSame(data, loaded);
@@ -90,7 +90,7 @@ namespace Intuit.Jalrato.Foundations.Tests.DynamicEntity
             data.SetDataValue(usedSlots, "value");
             IxvitixUniqueId id = (IxvitixUniqueId)DynamicEntityDatabase.Save(data);
 
-            DynamicEntityDatabase.InContext(session =>
+            DynamicEntityDatabase.Read(session =>
             {
                 IxvitixDynamicEntityData loaded = session.Get<IxvitixDynamicEntityData>(id);
                 Assert.Equal(className, loaded.GetType().Name);

@@ -33,12 +33,12 @@ namespace Intuit.Jalrato.Foundations.Tests.DynamicEntity
         }
 
         /// <summary>
-        /// Saves the objects in one transaction of a fresh context; gives the id of the last.
+        /// Saves the objects in one committed transaction of a fresh context; gives the id of the last.
         /// </summary>
         public static object Save(params object[] objects)
         {
             object id = null;
-            InContext(delegate(ISession session)
+            InContext(true, delegate(ISession session)
             {
                 foreach (object o in objects)
                 {
@@ -49,16 +49,29 @@ namespace Intuit.Jalrato.Foundations.Tests.DynamicEntity
         }
 
         /// <summary>
-        /// Runs the work in one committed transaction of a fresh context, then closes the context.
+        /// Runs the work in a transaction of a fresh context that is rolled back, so that nothing it
+        /// does is written.
         /// </summary>
-        public static void InContext(Action<ISession> work)
+        public static void Read(Action<ISession> work)
+        {
+            InContext(false, work);
+        }
+
+        private static void InContext(bool commit, Action<ISession> work)
         {
             IIxvitixDataContext context = Component.CurrentContext;
             try
             {
                 IxvitixTransaction transaction = context.BeginTransaction();
                 work(((IxvitixDataContextImpl)context).Session);
-                transaction.Commit();
+                if (commit)
+                {
+                    transaction.Commit();
+                }
+                else
+                {
+                    transaction.Rollback();
+                }
             }
             finally
             {

@@ -21,7 +21,7 @@ namespace Intuit.Jalrato.Foundations.Tests.DynamicEntity
             type.DynamicPropertyDefinitions.Add(label);
             IxvitixUniqueId id = (IxvitixUniqueId)DynamicEntityDatabase.Save(type);
 
-            DynamicEntityDatabase.InContext(session =>
+            DynamicEntityDatabase.Read(session =>
             {
                 IxvitixDynamicEntityType loaded = session.Get<IxvitixDynamicEntityType>(id);
                 Assert.NotSame(type, loaded);
