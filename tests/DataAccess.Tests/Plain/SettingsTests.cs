@@ -30,7 +30,7 @@ namespace Intuit.Jalrato.Foundations.Tests.Plain
             Assert.Same(IxvitixDatabaseType.MySql, properties.DatabaseType);
             IxvitixDataAccessConfiguration configuration = Assert.IsType<IxvitixDataAccessConfigurationXmlInitializer>(properties.Configuration);
             Assert.Equal("[Intuit.Jalrato.Foundations.DataAccess.dll, Intuit.Jalrato.Foundations.DataAccess.Tests.dll]", configuration.Components.ToString());
-            Assert.Equal("update", configuration.Properties.GetItem("hbm2ddl.auto"));
+            Assert.Equal("create", configuration.Properties.GetItem("hbm2ddl.auto"));
         }
 
         [Fact]
