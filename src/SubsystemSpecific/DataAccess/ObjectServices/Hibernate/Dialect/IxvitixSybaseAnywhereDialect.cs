@@ -41,7 +41,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 
 			DefaultProperties["connection.driver_class"] =
 				"Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices.Hibernate.Driver.IxvitixSqlAnywhereClientDriver, Intuit.Jalrato.Foundations.DataAccess";
-			DefaultProperties["hibernate.prepare_sql"] = "false";
+			DefaultProperties["prepare_sql"] = "false";
 		}
 	}
 }
