@@ -19,11 +19,6 @@ namespace Intuit.Jalrato.Foundations.Portability
             get { return mId; }
         }
 
-        public string Name
-        {
-            get { return mName; }
-        }
-
         public override string ToString()
         {
             return mName;

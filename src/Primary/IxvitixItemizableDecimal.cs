@@ -34,10 +34,5 @@ namespace Intuit.Jalrato.Foundations.Primary
             get { return mValue; }
             set { mValue = value; }
         }
-
-        public override string ToString()
-        {
-            return mValue == null ? null : mValue.ToString();
-        }
     }
 }

@@ -16,10 +16,5 @@ namespace Intuit.Jalrato.Foundations.Component.Access
         {
             get { return mName; }
         }
-
-        public override string ToString()
-        {
-            return mName;
-        }
     }
 }

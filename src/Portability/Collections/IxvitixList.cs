@@ -49,14 +49,6 @@ namespace Intuit.Jalrato.Foundations.Portability.Collections
         }
 
         /// <summary>
-        /// The number of items.
-        /// </summary>
-        public int Size
-        {
-            get { return mItems.Count; }
-        }
-
-        /// <summary>
         /// A new iterator over the items, from the first.
         /// </summary>
         public IIxvitixIterator<T> Iterator

@@ -42,14 +42,6 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.Entity
         }
 
         /// <summary>
-        /// The entity class.
-        /// </summary>
-        public Type EntityClass
-        {
-            get { return mEntityClass; }
-        }
-
-        /// <summary>
         /// The full name of the entity class.
         /// </summary>
         public string TypeString
