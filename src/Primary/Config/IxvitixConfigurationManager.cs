@@ -35,18 +35,23 @@ namespace Intuit.Jalrato.Foundations.Primary.Config
                 IIxvitixConfiguration configuration;
                 if (!mConfigurations.TryGetValue(name, out configuration))
                 {
-                    configuration = Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name + ".xml"));
+                    configuration = (IIxvitixConfiguration)Read(name + ".xml", null);
                     mConfigurations[name] = configuration;
                 }
                 return configuration;
             }
         }
 
-        private static IIxvitixConfiguration Read(string path)
+        /// <summary>
+        /// Reads the object of the file in the application's base folder with the XML binder: of the
+        /// given type or, when that is null, of the class that the root element names.
+        /// </summary>
+        internal static object Read(string fileName, Type type)
         {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName);
             IxvitixReader reader = IxvitixReader.CreateInstance(new IxvitixMemoryStream(File.ReadAllBytes(path)));
             IxvitixXmlReader xmlReader = IxvitixXmlReader.CreateInstance(new IxvitixXmlReaderSettings(), reader);
-            return (IIxvitixConfiguration)IxvitixXmlBinder.CreateInstance().Deserialize(xmlReader, null, IxvitixXmlDefaultNamespaceResolver.CreateInstance());
+            return IxvitixXmlBinder.CreateInstance().Deserialize(xmlReader, type, IxvitixXmlDefaultNamespaceResolver.CreateInstance());
         }
     }
 }

@@ -1,10 +1,6 @@
 #region Using
 
-using System;
-using System.IO;
-using Intuit.Jalrato.Foundations.Portability.Io;
-using Intuit.Jalrato.Foundations.Primary.Serialization;
-using Intuit.Jalrato.Foundations.Primary.Xml;
+using Intuit.Jalrato.Foundations.Primary.Config;
 using Intuit.Jalrato.Foundations.Subsystem.DataAccess.Db;
 
 #endregion
@@ -49,20 +45,11 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.ObjectServices
                 {
                     if (sInstance == null)
                     {
-                        sInstance = Read(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, FileName));
+                        sInstance = (IxvitixDataAccessProperties)IxvitixConfigurationManager.Read(FileName, typeof(IxvitixDataAccessProperties));
                     }
                     return sInstance;
                 }
             }
-        }
-
-        private static IxvitixDataAccessProperties Read(string path)
-        {
-            IxvitixReader reader = IxvitixReader.CreateInstance(new IxvitixMemoryStream(File.ReadAllBytes(path)));
-            IxvitixXmlReader xmlReader = IxvitixXmlReader.CreateInstance(new IxvitixXmlReaderSettings(), reader);
-            IxvitixXmlBinder binder = IxvitixXmlBinder.CreateInstance();
-            return (IxvitixDataAccessProperties)binder.Deserialize(xmlReader, typeof(IxvitixDataAccessProperties),
-                IxvitixXmlDefaultNamespaceResolver.CreateInstance());
         }
 
         #endregion
