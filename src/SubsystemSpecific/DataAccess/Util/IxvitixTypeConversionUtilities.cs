@@ -63,20 +63,12 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.Util
         #region Sets
 
         /// <summary>
-        /// The Iesi set behind the data set; a data set of another kind is copied into a new set.
+        /// The Iesi set behind the data set, an IxvitixDataSetImpl as IxvitixDataSetFactory and
+        /// ConvertSetToDataSet make it.
         /// </summary>
         public static ISet<T> ConvertDataSetToSet<T>(IIxvitixDataSet<T> dataSet)
         {
-            if (dataSet == null)
-            {
-                return null;
-            }
-            IxvitixDataSetImpl<T> dataSetImpl = dataSet as IxvitixDataSetImpl<T>;
-            if (dataSetImpl != null)
-            {
-                return dataSetImpl.ToSpecific();
-            }
-            return new HashedSet<T>(new System.Collections.Generic.List<T>(dataSet));
+            return dataSet == null ? null : ((IxvitixDataSetImpl<T>)dataSet).ToSpecific();
         }
 
         /// <summary>
