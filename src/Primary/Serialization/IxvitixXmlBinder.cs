@@ -4,7 +4,9 @@ using System.Globalization;
 using System.Reflection;
 using System.Xml;
 using Intuit.Jalrato.Foundations.Portability;
+using Intuit.Jalrato.Foundations.Portability.Util;
 using Intuit.Jalrato.Foundations.Primary.Xml;
+using Intuit.Jalrato.Foundations.Subsystem.DataAccess.Util;
 
 namespace Intuit.Jalrato.Foundations.Primary.Serialization
 {
@@ -12,7 +14,9 @@ namespace Intuit.Jalrato.Foundations.Primary.Serialization
     /// Binds objects to XML and back. An object is an element named after its class, in the XML
     /// namespace that the resolver gives its CLR namespace. Each public property with a public getter
     /// and setter whose value is not null is a child element named after the property, in the same
-    /// namespace: a string, number, bool or enum as invariant text, an IList as one element per item,
+    /// namespace: a string, number, bool or enum as invariant text, a DateTime in ISO 8601 form with
+    /// its kind, an IxvitixDecimal, IxvitixMoney, IxvitixCalendar or IxvitixUniqueId as its text, read
+    /// back through IxvitixDynamicEntityDataConversionUtilities, an IList as one element per item,
     /// an IDictionary as Entry elements with a Key and a Value (a string as text, anything else as its
     /// element), any other object as its element. A string or number standing alone (a list item,
     /// an object held in a property of type object) is an element of its own, e.g. String in the
@@ -25,6 +29,7 @@ namespace Intuit.Jalrato.Foundations.Primary.Serialization
         private const string EntryName = "Entry";
         private const string KeyName = "Key";
         private const string ValueName = "Value";
+        private const string DateTimeFormat = "o";
 
         private IxvitixXmlBinder()
         {
@@ -286,7 +291,12 @@ namespace Intuit.Jalrato.Foundations.Primary.Serialization
 
         private static bool IsSimple(Type type)
         {
-            return type == typeof(string) || type.IsPrimitive || type == typeof(decimal) || type.IsEnum;
+            return type == typeof(string) || type.IsPrimitive || type == typeof(decimal) || type.IsEnum || type == typeof(DateTime) || IsPortable(type);
+        }
+
+        private static bool IsPortable(Type type)
+        {
+            return typeof(IxvitixDecimal).IsAssignableFrom(type) || type == typeof(IxvitixMoney) || type == typeof(IxvitixCalendar) || type == typeof(IxvitixUniqueId);
         }
 
         private static string ToText(object value)
@@ -299,6 +309,10 @@ namespace Intuit.Jalrato.Foundations.Primary.Serialization
             {
                 return ((IFormattable)value).ToString("R", CultureInfo.InvariantCulture);
             }
+            if (value is DateTime)
+            {
+                return ((DateTime)value).ToString(DateTimeFormat, CultureInfo.InvariantCulture);
+            }
             return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
@@ -307,6 +321,14 @@ namespace Intuit.Jalrato.Foundations.Primary.Serialization
             if (type.IsEnum)
             {
                 return Enum.Parse(type, text);
+            }
+            if (type == typeof(DateTime))
+            {
+                return DateTime.ParseExact(text, DateTimeFormat, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+            }
+            if (IsPortable(type))
+            {
+                return IxvitixDynamicEntityDataConversionUtilities.ConvertValueFromString(type, text);
             }
             return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }

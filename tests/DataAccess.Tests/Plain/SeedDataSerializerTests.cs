@@ -1,4 +1,9 @@
+using System;
 using System.Xml;
+using Intuit.Jalrato.Foundations.Portability;
+using Intuit.Jalrato.Foundations.Portability.Util;
+using Intuit.Jalrato.Foundations.PortabilitySpecific.Util;
+using Intuit.Jalrato.Foundations.Primary;
 using Intuit.Jalrato.Foundations.Subsystem.DataAccess.ObjectServices;
 using Xunit;
 
@@ -24,6 +29,11 @@ namespace Intuit.Jalrato.Foundations.Tests.Plain
             customer.PropertyValues["Active"] = true;
             customer.PropertyValues["Note"] = null;
             customer.PropertyValues["Region"] = region;
+            customer.PropertyValues["Visited"] = new DateTime(2019, 4, 1, 8, 30, 0, DateTimeKind.Utc);
+            customer.PropertyValues["Credit"] = new IxvitixMoney(new IxvitixDecimalImpl(2500.50m));
+            customer.PropertyValues["Discount"] = new IxvitixDecimalImpl(0.125m);
+            customer.PropertyValues["Since"] = IxvitixCalendar.CreateInstance(new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc));
+            customer.PropertyValues["Id"] = IxvitixUniqueId.CreateInstance("00112233445566778899aabbccddeeff");
             IxvitixSeedDataContainer container = new IxvitixSeedDataContainer();
             container.SeedData.Add(customer);
             container.SeedData.Add(region);
@@ -42,6 +52,11 @@ namespace Intuit.Jalrato.Foundations.Tests.Plain
             Assert.True(backCustomer.PropertyValues.Contains("Note"));
             Assert.Null(backCustomer.PropertyValues["Note"]);
             Assert.Equal("Region", ((IxvitixSeedData)backCustomer.PropertyValues["Region"]).EntityName);
+            Assert.Equal(DateTimeKind.Utc, ((DateTime)backCustomer.PropertyValues["Visited"]).Kind);
+            foreach (string name in new string[] { "Visited", "Credit", "Discount", "Since", "Id" })
+            {
+                Assert.Equal(customer.PropertyValues[name], backCustomer.PropertyValues[name]);
+            }
             Assert.Empty(((IxvitixSeedData)back.SeedData[1]).PropertyValues);
         }
 

@@ -12,7 +12,7 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices
     /// </summary>
     public sealed class IxvitixObjectGraphVisitor
     {
-        private static readonly IxvitixLogger sLogger = IxvitixLogManager.GetLogger(typeof(IxvitixObjectGraphVisitor));
+        private static readonly IxvitixLogger Logger = IxvitixLogManager.GetLogger(typeof(IxvitixObjectGraphVisitor));
 
         private readonly string mVisitName;
         private readonly HashSet<object> mVisitedEntities = new HashSet<object>(new IdentityComparer());
@@ -36,9 +36,9 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices
             {
                 return;
             }
-            if (sLogger.IsDebugEnabled())
+            if (Logger.IsDebugEnabled())
             {
-                sLogger.Debug(mVisitName + ": restoring dynamic fields of " + entity.EntityInfo.Definition.TypeName() + " at depth " + depth);
+                Logger.Debug(mVisitName + ": restoring dynamic fields of " + entity.EntityInfo.Definition.TypeName() + " at depth " + depth);
             }
 
             IxvitixDynamicCustomSpecializationData customData = EntityHelper.RetrieveCustomSpecializationData(entity);
