@@ -68,6 +68,22 @@ namespace Intuit.Jalrato.Foundations.Tests.Database
         }
 
         [Fact]
+        public void FailedOutermostCommitDropsObservers()
+        {
+            IxvitixTransactionManager manager = IxvitixTransactionManagerImpl.CreateInstance(mComponent);
+            OrderDatabase.Observer observer = new OrderDatabase.Observer();
+
+            manager.Begin();
+            manager.AddObserver(observer);
+            OrderDatabase.Session(mComponent).Save(new OrderHeader { Number = new string('n', 300) });
+            Assert.ThrowsAny<Exception>(() => manager.Commit());
+            manager.Rollback();
+            manager.Begin();
+            manager.Commit();
+            Assert.Equal(0, observer.Calls);
+        }
+
+        [Fact]
         public void FailingBeginIsATransactionExceptionAndLeavesNoTransaction()
         {
             Configuration configuration = new Configuration()

@@ -6,7 +6,7 @@
  * each instance supplies its own data access component. Begin increments the count and Commit
  * decrements it until the outermost level is reached; Rollback ends everything at once, whatever
  * the depth. Observers registered through AddObserver run only after a successful outermost commit
- * and are discarded on rollback.
+ * and are discarded on rollback or a failed commit.
  */
 using System;
 using System.Threading;
@@ -199,9 +199,14 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
                     try
                     {
                         // Commits the transaction opened by the outermost Begin. If this throws,
-                        // the finally block below still runs and the exception then propagates, so
-                        // observers are neither notified nor cleared on that path.
+                        // the observers are discarded, the finally block below still runs and the
+                        // exception then propagates, so none of them is notified by a later commit.
                         mTransaction.Commit();
+                    }
+                    catch
+                    {
+                        RemoveObservers();
+                        throw;
                     }
                     finally
                     {

@@ -49,7 +49,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return Type.Name.GetHashCode();
 		}
 
 		public override string ToString()
