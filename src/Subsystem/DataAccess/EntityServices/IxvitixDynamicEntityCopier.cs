@@ -91,7 +91,7 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices
                 // becomes "ABCDE", and with Length 0 it stays whole.
                 if (strLen > toLength && toLength > 0)
                 {
-                    resultingToValue = ((System.String)toValue).Substring(0, (toLength) - (0));
+                    resultingToValue = ((System.String)toValue).Substring(0, toLength);
                 }
             }
             return resultingToValue;

@@ -62,8 +62,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.Db
         /// <returns>true if Oracle VPD is Enabled, false otherwise</returns>
         private bool IsOracleVPDCapable()
         {
-            bool _isVPDEnabled = false;
-            return _isVPDEnabled;
+            return false;
         }//end method IsOracleVPDCapable
 
         /// <summary>

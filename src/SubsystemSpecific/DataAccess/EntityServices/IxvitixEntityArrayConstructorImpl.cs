@@ -6,7 +6,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.EntityServices
     {
     	public override T[] DoConstructArrayOfEntities<T>(int size)
     	{
-    		return (T[])(new T[size]);
+    		return new T[size];
     	}
     }
 }

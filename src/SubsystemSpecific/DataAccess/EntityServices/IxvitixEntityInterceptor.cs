@@ -69,9 +69,7 @@ public sealed partial class IxvitixEntityInterceptor: IxvitixDataAccessEmptyInte
             // if Entity someone saved it so it was a creation event but
             // client code could insert other values for these fields so
             // only overwrite them if they are not set to a value
-            bool datemodified = false;
-            
-            datemodified = SetCreatedDate(state, propertyNames, types, cal);
+            bool datemodified = SetCreatedDate(state, propertyNames, types, cal);
 
             if (!modified) {
                 if (datemodified) {
@@ -167,8 +165,7 @@ public sealed partial class IxvitixEntityInterceptor: IxvitixDataAccessEmptyInte
         {
             IxvitixCalendar cal = IxvitixTypeConversionUtilities.ConvertDateTimeToIxvitixCalendar(IxvitixTypeConversionUtilities.Now);
 
-            bool datemodified = false;
-            datemodified = SetModifiedDate(currentState, propertyNames, types, cal);
+            bool datemodified = SetModifiedDate(currentState, propertyNames, types, cal);
 
             if (!modified)
             {
@@ -230,9 +227,7 @@ public sealed partial class IxvitixEntityInterceptor: IxvitixDataAccessEmptyInte
 
     public sealed override bool OnLoad(Object obj, Object id, Object[] state, string[] propertyNames, Object[] types)
     {
-        bool changed = false;
-
-        return changed;
+        return false;
     }
 
     public sealed override void OnDelete(Object obj, Object id, Object[] state, string[] propertyNames, Object[] types)

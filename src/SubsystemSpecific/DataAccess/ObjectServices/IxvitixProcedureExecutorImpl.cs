@@ -207,18 +207,15 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 
         private void setParameter( DbParameter parameterHolder, object parameter )
         {
-            object parameterValue = parameter;
-            DbParameter valueHolder = parameterHolder;
-
             if ( null == parameter )
             {
                 parameterHolder.Value = DBNull.Value;
                 return;
             }
 
-            if ( typeof( IxvitixMoney ).IsAssignableFrom( parameterValue.GetType() ) )
+            if ( typeof( IxvitixMoney ).IsAssignableFrom( parameter.GetType() ) )
             {
-                IxvitixMoney moneyValue = (IxvitixMoney)parameterValue;
+                IxvitixMoney moneyValue = (IxvitixMoney)parameter;
 
                 // We map this to decimal, since ixvitixMoney is really a bigDecimal.
                 // Treat it same as a decimal for handling purposes.
@@ -226,8 +223,8 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
                 IxvitixDecimalImpl decimalInnerValue = ( IxvitixDecimalImpl )moneyValue.ToImpl();
                 if ( decimalInnerValue.IsNumber() )
                 {
-                    decimal decimalValue = ( decimal )decimalInnerValue.ToSpecific();
-                    valueHolder.Value = decimalValue;
+                    decimal decimalValue = decimalInnerValue.ToSpecific();
+                    parameterHolder.Value = decimalValue;
                 }
                 else
                 {
@@ -236,13 +233,13 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
                 return;
             }
 
-            if ( typeof( IxvitixDecimal ).IsAssignableFrom( parameterValue.GetType() ) )
+            if ( typeof( IxvitixDecimal ).IsAssignableFrom( parameter.GetType() ) )
             {
-                IxvitixDecimalImpl decimalValue = (IxvitixDecimalImpl)parameterValue;
+                IxvitixDecimalImpl decimalValue = (IxvitixDecimalImpl)parameter;
                 if ( decimalValue.IsNumber() )
                 {
-                    decimal setDecimalValue = (decimal)decimalValue.ToSpecific();
-                    valueHolder.Value = setDecimalValue;
+                    decimal setDecimalValue = decimalValue.ToSpecific();
+                    parameterHolder.Value = setDecimalValue;
                 }
                 else
                 {
@@ -251,19 +248,19 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
                 return;
             }
 
-            if ( typeof( IxvitixUniqueId ).IsAssignableFrom( parameterValue.GetType() ) )
+            if ( typeof( IxvitixUniqueId ).IsAssignableFrom( parameter.GetType() ) )
             {
-                valueHolder.Value = IxvitixTypeConversionUtilities.ConvertUniqueIdToString( (IxvitixUniqueId)parameterValue );
+                parameterHolder.Value = IxvitixTypeConversionUtilities.ConvertUniqueIdToString( (IxvitixUniqueId)parameter );
                 return;
             }
 
-            if ( typeof( IxvitixCalendar ).IsAssignableFrom( parameterValue.GetType() ) )
+            if ( typeof( IxvitixCalendar ).IsAssignableFrom( parameter.GetType() ) )
             {
-                valueHolder.Value = IxvitixTypeConversionUtilities.ConvertIxvitixCalendarToDateTime( (IxvitixCalendar)parameterValue );
+                parameterHolder.Value = IxvitixTypeConversionUtilities.ConvertIxvitixCalendarToDateTime( (IxvitixCalendar)parameter );
                 return;
             }
 
-            parameterHolder.Value = parameterValue;
+            parameterHolder.Value = parameter;
         }
     }
 }

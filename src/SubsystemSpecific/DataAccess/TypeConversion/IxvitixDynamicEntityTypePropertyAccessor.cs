@@ -26,10 +26,9 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
 
             public object Get(object target)
             {
-                IxvitixDynamicEntityType entityType = null;
                 // The target must be an IxvitixDynamicEntityType; otherwise the cast throws before
                 // any reflection happens.
-                entityType = (IxvitixDynamicEntityType)target;
+                IxvitixDynamicEntityType entityType = (IxvitixDynamicEntityType)target;
 
                 object getterResultValue = null;
 
@@ -90,8 +89,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
 
             public void Set(Object target, Object value)
             {
-                IxvitixDynamicEntityType entityType = null;
-                entityType = (IxvitixDynamicEntityType)target;
+                IxvitixDynamicEntityType entityType = (IxvitixDynamicEntityType)target;
 
                 Object[] setterArgs = new Object[1];
 

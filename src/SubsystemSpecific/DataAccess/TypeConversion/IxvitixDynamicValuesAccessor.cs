@@ -33,8 +33,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
             /// </summary>
             public object Get(object target)
             {
-                IxvitixEntity entity = null;
-                entity = (IxvitixEntity)target;
+                IxvitixEntity entity = (IxvitixEntity)target;
                 // DynamicCustomSpecializationData has no content - thus registry not yet initialized - we must not deserialize blob
                 if (IxvitixEntityInfo.IsMetadataInitialized() && (!entity.EntityInfo.InstanceDefinition.IsExtension()))
                 {
@@ -85,8 +84,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
             /// </summary>
             public void Set(Object target, Object value)
             {
-                IxvitixEntity entity = null;
-                entity = (IxvitixEntity)target;
+                IxvitixEntity entity = (IxvitixEntity)target;
                 // DynamicCustomSpecializationData has no content - thus registry not yet initialized - we must not serialize/store it
                 if ((value != null) && IxvitixEntityInfo.IsMetadataInitialized() && (!entity.EntityInfo.InstanceDefinition.IsExtension()))
                 {

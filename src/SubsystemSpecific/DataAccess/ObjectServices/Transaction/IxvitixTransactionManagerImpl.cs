@@ -81,7 +81,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
             // is opened on and closed through; the argument then goes through the not-null check
             // for the DataAccess module.
             this.mDataAccessComponent = dac;
-            IxvitixParamValidator.CheckIsNotNull(dac, "dac", 0, 0, ((IxvitixIdentifierEnum)IxvitixArchitectureModuleEnum.DataAccess).Id);
+            IxvitixParamValidator.CheckIsNotNull(dac, "dac", 0, 0, IxvitixArchitectureModuleEnum.DataAccess.Id);
         }
 
         /// <summary>
@@ -443,7 +443,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
             {
                 mCommitObservers = IxvitixStack<IIxvitixTransactionManagerPostCommitObserver>.CreateInstance<IIxvitixTransactionManagerPostCommitObserver>();
             }
-            IxvitixParamValidator.CheckIsNotNull(observer, "observer", 0, 0, ((IxvitixIdentifierEnum)IxvitixArchitectureModuleEnum.DataAccess).Id);
+            IxvitixParamValidator.CheckIsNotNull(observer, "observer", 0, 0, IxvitixArchitectureModuleEnum.DataAccess.Id);
             // Registration is per thread. An observer is notified only by a Commit on the thread
             // that added it, and only once, because notification pops it.
             mCommitObservers.Push(observer);

@@ -130,7 +130,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 			builder.Append(mMetadata.GetMappedClass(NHibernate.EntityMode.Poco).FullName);
 			builder.Append(": ");
 
-			return builder.Append(ToPureString()).ToString();;
+			return builder.Append(ToPureString()).ToString();
 		}
 
 
