@@ -51,10 +51,10 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices
         {
             // A new visitor is built on every call, so no visitor state is kept on this object or
             // carried from one call to the next.
-            IxvitixObjectGraphVisitor mObjectGraphVisitor = new IxvitixObjectGraphVisitor("find");
+            IxvitixObjectGraphVisitor objectGraphVisitor = new IxvitixObjectGraphVisitor("find");
             // Only the entity is passed on; this object's own slot arrays are neither read nor
             // changed here, so what gets restored depends wholly on the visitor.
-            mObjectGraphVisitor.RestoreDynamicFields(entity, 0, true);
+            objectGraphVisitor.RestoreDynamicFields(entity, 0, true);
         }
 
         /// <summary>

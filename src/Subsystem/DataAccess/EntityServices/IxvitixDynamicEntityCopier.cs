@@ -71,14 +71,14 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices
                 toValue = ((IxvitixDecimal)toValue).SetScale(toDefinition.Scale);
             }
 
-            IxvitixDecimal fromdecimalValue;
+            IxvitixDecimal fromDecimalValue;
             if (toClass == typeof(IxvitixItemizableDecimal))
             {
                 // The original value is rescaled and written to Value on the same object, so
                 // OriginalValue is left as it was.
-                fromdecimalValue = ((IxvitixItemizableDecimal)toValue).OriginalValue;
-                fromdecimalValue = HandleDecimalValue(fromDefinition, toDefinition, fromdecimalValue);
-                ((IxvitixItemizableDecimal)toValue).Value = fromdecimalValue;
+                fromDecimalValue = ((IxvitixItemizableDecimal)toValue).OriginalValue;
+                fromDecimalValue = HandleDecimalValue(fromDefinition, toDefinition, fromDecimalValue);
+                ((IxvitixItemizableDecimal)toValue).Value = fromDecimalValue;
             }
 
 

@@ -13,7 +13,7 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.ObjectServices
     // before the SqlExecutor is instantiated
     internal sealed class IxvitixSqlExecutor
     {
-        private static IIxvitixSqlExecutor mInstance;
+        private static IIxvitixSqlExecutor sInstance;
 
         private IxvitixSqlExecutor()
         {
@@ -25,18 +25,18 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.ObjectServices
             {
                 lock (typeof(IIxvitixSqlExecutor))
                 {
-                    if (mInstance == null)
+                    if (sInstance == null)
                     {
                         try
                         {
-                            mInstance = new IxvitixProcedureExecutorImpl();
+                            sInstance = new IxvitixProcedureExecutorImpl();
                         }
                         catch (Exception exp)
                         {
                             throw new IxvitixInvalidFactoryStateException("Unable to create SQL Executor implementation: ", exp, 0, 0, IxvitixArchitectureModuleEnum.DataAccess.Id);
                         }
                     }
-                    return mInstance;
+                    return sInstance;
                 }
             }
         }

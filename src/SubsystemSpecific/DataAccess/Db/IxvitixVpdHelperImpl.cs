@@ -42,17 +42,17 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.Db
         /// <returns>true if the datasource is an Oracle datasource, false otherwise.</returns>
         private bool IsDatasourceOracle()
         {
-            bool _isOracle = false;
+            bool isOracle = false;
 
             IxvitixDatabaseType databaseType = 
                 IxvitixDatabaseType.ParseTypeFromString(IxvitixDataAccessProperties.Instance.Dialect);
 
             if (databaseType.Equals(IxvitixDatabaseType.Oracle))
             {
-                _isOracle = true;
+                isOracle = true;
             }
 
-            return _isOracle;
+            return isOracle;
         }//end method IsDatasourceOracle
 
       

@@ -213,16 +213,16 @@ public sealed partial class IxvitixEntityInterceptor: IxvitixDataAccessEmptyInte
 
     private static int FindPropertyIndex(string[] propertyNames, string propertyName)
     {
-        int properyIndex = -1;
+        int propertyIndex = -1;
         for (int i = 0; i < propertyNames.Length; i++)
         {
             if (propertyNames[i].Equals(propertyName))
             {
-                properyIndex = i;
+                propertyIndex = i;
                 break;
             }
         }
-        return properyIndex;
+        return propertyIndex;
     }
 
     public sealed override bool OnLoad(Object obj, Object id, Object[] state, string[] propertyNames, Object[] types)

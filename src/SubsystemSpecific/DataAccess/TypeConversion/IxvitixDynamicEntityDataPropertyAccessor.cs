@@ -29,10 +29,10 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
                 // The target must be a concrete IxvitixDynamicEntityData and its stored set a
                 // IxvitixDataSetImpl; any other type makes these casts throw InvalidCastException.
                 IxvitixDynamicEntityData entityData = (IxvitixDynamicEntityData)target;
-                IxvitixDataSetImpl<IIxvitixDynamicEntityData> expectedResultVal = (IxvitixDataSetImpl<IIxvitixDynamicEntityData>)entityData.DependentEntityData;
+                IxvitixDataSetImpl<IIxvitixDynamicEntityData> dataSet = (IxvitixDataSetImpl<IIxvitixDynamicEntityData>)entityData.DependentEntityData;
                 // A property that was never assigned, or was assigned null by the setter, reads
                 // back as null rather than as an empty set.
-                return (expectedResultVal == null ? null : expectedResultVal.ToSpecific());
+                return (dataSet == null ? null : dataSet.ToSpecific());
             }
 
             public System.Reflection.MethodInfo Method
@@ -116,8 +116,8 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
                 IxvitixDynamicEntityData entityData = (IxvitixDynamicEntityData)target;
                 // Same conversion as DependentEntityDataGetter, applied to the
                 // AssociatedEntityData property.
-                IxvitixDataSetImpl<IIxvitixDynamicEntityData> expectedResultVal = (IxvitixDataSetImpl<IIxvitixDynamicEntityData>)entityData.AssociatedEntityData;
-                return (expectedResultVal == null ? null : expectedResultVal.ToSpecific());
+                IxvitixDataSetImpl<IIxvitixDynamicEntityData> dataSet = (IxvitixDataSetImpl<IIxvitixDynamicEntityData>)entityData.AssociatedEntityData;
+                return (dataSet == null ? null : dataSet.ToSpecific());
             }
 
             public System.Reflection.MethodInfo Method
@@ -195,8 +195,8 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
                 // Same pattern as the other getters, but the element type is
                 // IxvitixDynamicEntityDataList, so the cast targets a data set of lists rather than
                 // of entity data.
-                IxvitixDataSetImpl<IxvitixDynamicEntityDataList> expectedResultVal = (IxvitixDataSetImpl<IxvitixDynamicEntityDataList>)entityData.EntityDataLists;
-                return (expectedResultVal == null ? null : expectedResultVal.ToSpecific());
+                IxvitixDataSetImpl<IxvitixDynamicEntityDataList> dataSet = (IxvitixDataSetImpl<IxvitixDynamicEntityDataList>)entityData.EntityDataLists;
+                return (dataSet == null ? null : dataSet.ToSpecific());
             }
 
             public System.Reflection.MethodInfo Method

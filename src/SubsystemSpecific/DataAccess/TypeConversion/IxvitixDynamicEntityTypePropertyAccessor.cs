@@ -44,11 +44,11 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.TypeConversion
                     throw new HibernateException("Unable to invoke persistent Dynamic Property Definitions getter in custom Property getter for Dynamic Entity Type: ", e);
                 }
 
-                IIxvitixDataSet<IxvitixDynamicPropertyDefinition> typedSpecializationValue = (IIxvitixDataSet<IxvitixDynamicPropertyDefinition>)getterResultValue;
+                IIxvitixDataSet<IxvitixDynamicPropertyDefinition> propertyDefinitions = (IIxvitixDataSet<IxvitixDynamicPropertyDefinition>)getterResultValue;
 
                 // The data set returned by the entity is converted into the ISet form that
                 // ReturnType announces.
-                return IxvitixTypeConversionUtilities.ConvertDataSetToSet<IxvitixDynamicPropertyDefinition>(typedSpecializationValue);
+                return IxvitixTypeConversionUtilities.ConvertDataSetToSet<IxvitixDynamicPropertyDefinition>(propertyDefinitions);
             }
 
             public System.Reflection.MethodInfo Method

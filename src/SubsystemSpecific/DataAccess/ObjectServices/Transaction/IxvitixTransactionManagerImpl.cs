@@ -43,7 +43,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
         /// commit it because the first caller will be doing so.
         /// </summary>
         [ThreadStatic]
-        private static IxvitixTransaction mTransaction;
+        private static IxvitixTransaction sTransaction;
 
         /// <summary>
         /// For reference counting of transactions - holds number of nested transactions in the thread.
@@ -67,7 +67,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
         /// Observers of the thread that are notified after the outermost transaction has been committed.
         /// </summary>
         [ThreadStatic]
-        private static IxvitixStack<IIxvitixTransactionManagerPostCommitObserver> mCommitObservers;
+        private static IxvitixStack<IIxvitixTransactionManagerPostCommitObserver> sCommitObservers;
 
         /// <summary>
         /// We use a reference to the generic manager created in the subsystem
@@ -201,7 +201,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
                         // Commits the transaction opened by the outermost Begin. If this throws,
                         // the observers are discarded, the finally block below still runs and the
                         // exception then propagates, so none of them is notified by a later commit.
-                        mTransaction.Commit();
+                        sTransaction.Commit();
                     }
                     catch
                     {
@@ -290,7 +290,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
             {
                 // if the transaction has at least been started and then the refcount
                 // was decremented it will be 1 at this point
-                if (mTransaction != null)
+                if (sTransaction != null)
                 {
                     try
                     {
@@ -298,7 +298,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
                         {
                             Logger.Debug("Rollback: Trying to rollback all NHibernate transactions");
                         }
-                        mTransaction.Rollback();
+                        sTransaction.Rollback();
                     }
                     finally
                     {
@@ -351,7 +351,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
             {
                 // Null whenever no outermost transaction is open on the calling thread, including
                 // after a commit, a rollback or a failed Begin.
-                return mTransaction;
+                return sTransaction;
             }
         }
 
@@ -366,7 +366,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
         {
             // Stores the new transaction in the thread-static field, so Commit and Rollback on the
             // same thread act on it, even when called through another instance of this manager.
-            mTransaction = mDataAccessComponent.CurrentContext.BeginTransaction();
+            sTransaction = mDataAccessComponent.CurrentContext.BeginTransaction();
         }
 
         /// <summary>
@@ -377,16 +377,16 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
             // The context is closed first, and the transaction reference is cleared afterwards, so
             // Transaction reports null once the thread is done.
             mDataAccessComponent.CurrentContext.Close();
-            mTransaction = null;
+            sTransaction = null;
         }
 
         private void RemoveObservers()
         {
             // The stack is created lazily per thread, so a thread that never registered an
             // observer has nothing to clear.
-            if (mCommitObservers != null)
+            if (sCommitObservers != null)
             {
-                mCommitObservers.Clear();
+                sCommitObservers.Clear();
             }
         }
 
@@ -439,14 +439,14 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
         {
             // Thread-static fields start out null on every thread, so each thread creates its own
             // stack on its first registration.
-            if (mCommitObservers == null)
+            if (sCommitObservers == null)
             {
-                mCommitObservers = IxvitixStack<IIxvitixTransactionManagerPostCommitObserver>.CreateInstance<IIxvitixTransactionManagerPostCommitObserver>();
+                sCommitObservers = IxvitixStack<IIxvitixTransactionManagerPostCommitObserver>.CreateInstance<IIxvitixTransactionManagerPostCommitObserver>();
             }
             IxvitixParamValidator.CheckIsNotNull(observer, "observer", 0, 0, IxvitixArchitectureModuleEnum.DataAccess.Id);
             // Registration is per thread. An observer is notified only by a Commit on the thread
             // that added it, and only once, because notification pops it.
-            mCommitObservers.Push(observer);
+            sCommitObservers.Push(observer);
         }
 
         private void NotifySuccessfulCommit()
@@ -454,11 +454,11 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
             // time to notify any post-commit observers
             // an observer would be registered by an action-like class that needs to/should perform an action
             // after the commit rather than committing the action operation (like a JMS send or a delete of a file) inside the transaction
-            if (mCommitObservers != null)
+            if (sCommitObservers != null)
             {
                 // The size is captured before the loop because each Pop shrinks the stack; with
                 // three observers registered, the loop pops exactly three times.
-                int observerCount = mCommitObservers.Size;
+                int observerCount = sCommitObservers.Size;
                 if (observerCount > 0)
                 {
 
@@ -469,7 +469,7 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
                         // commit into an error.
                         try
                         {
-                            IIxvitixTransactionManagerPostCommitObserver observer = mCommitObservers.Pop();
+                            IIxvitixTransactionManagerPostCommitObserver observer = sCommitObservers.Pop();
                             observer.ObserveTransactionManagerPostCommit();
                         }
                         catch (Exception t)

@@ -23,9 +23,9 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 			mPoints = new List<IxvitixClassMetadataPoint>();
 			mMetadata = path.mMetadata;
 
-			foreach(IxvitixClassMetadataPoint spoint in path.mPoints)
+			foreach(IxvitixClassMetadataPoint pathPoint in path.mPoints)
 			{
-				mPoints.Add(spoint);
+				mPoints.Add(pathPoint);
 			}
 		}
 
@@ -76,9 +76,9 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 
 		public bool HasPoint(IxvitixClassMetadataPoint point)
 		{
-			foreach(IxvitixClassMetadataPoint spoint in mPoints)
+			foreach(IxvitixClassMetadataPoint pathPoint in mPoints)
 			{
-				if(spoint.Equals(point))
+				if(pathPoint.Equals(point))
 				{
 					return true;
 				}
@@ -90,9 +90,9 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 		public bool HasType(IType type)
 		{
 
-			foreach(IxvitixClassMetadataPoint spoint in mPoints)
+			foreach(IxvitixClassMetadataPoint pathPoint in mPoints)
 			{
-				if(spoint.Type.Name.Equals(type.Name))
+				if(pathPoint.Type.Name.Equals(type.Name))
 				{
 					return true;
 				}

@@ -46,34 +46,34 @@ namespace Intuit.Jalrato.Foundations.SubsystemSpecific.DataAccess.ObjectServices
 			{ 
 				if(propTypes[i].IsCollectionType)
 				{
-					IxvitixClassMetadataPath spath = new IxvitixClassMetadataPath(path);
+					IxvitixClassMetadataPath subPath = new IxvitixClassMetadataPath(path);
 
 					IxvitixClassMetadataPoint point = new IxvitixClassMetadataPoint(propNames[i], propTypes[i]);
 
 					//Append new point to the path (the path is copied)
-					spath.AddPoint(point);
+					subPath.AddPoint(point);
 
-					visitor.Accept(spath);
+					visitor.Accept(subPath);
 				}
 				else if(propTypes[i].IsAssociationType)
 				{
 
 					if(path.HasType(propTypes[i]) == false && mPersistentClass.GetMappedClass(EntityMode.Poco).Name != propTypes[i].ReturnedClass.Name)
 					{
-						IxvitixClassMetadataPath spath = new IxvitixClassMetadataPath(path);
+						IxvitixClassMetadataPath subPath = new IxvitixClassMetadataPath(path);
 
 						IxvitixClassMetadataPoint point = new IxvitixClassMetadataPoint(propNames[i], propTypes[i]);
 
 						//Append new point to the path (the path is copied)
-						spath.AddPoint(point);
+						subPath.AddPoint(point);
 
-						visitor.Accept(spath);
+						visitor.Accept(subPath);
 
 						IClassMetadata classMetadata = sessionFactory.GetClassMetadata(propTypes[i].ReturnedClass);
 
 
 						//recurse on the associd type
-						Walk(sessionFactory, new IxvitixClassMetadataPath(spath), classMetadata, visitor, mode);
+						Walk(sessionFactory, new IxvitixClassMetadataPath(subPath), classMetadata, visitor, mode);
 					}
 				}
 			}
