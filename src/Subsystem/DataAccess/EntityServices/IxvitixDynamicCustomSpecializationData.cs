@@ -23,7 +23,7 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices
         /// The object version used by new dynamic entities. New dynamic entities have not been read or written to the database.
         /// and don't require an Object Version.
         /// </summary>
-        private const long NewVersion = - 1;
+        private const long NewVersion = -1;
 
         /// <summary>
         /// Read and written only through the Id property; nothing else in the class uses it.
@@ -72,10 +72,9 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices
         private long mRealmId = -1;
 
         /// <summary>
-        /// Holds the same -1 as NewVersion, but as its own literal, so the two must be changed
-        /// together if the starting version is altered.
+        /// Starts at NewVersion, as a new dynamic entity has not been read or written yet.
         /// </summary>
-        private long mVersion = -1;
+        private long mVersion = NewVersion;
 
         /// <summary>
         /// Same length as mDataValues and indexed the same way, yet written separately: only
@@ -272,8 +271,7 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.EntityServices
         /// <returns> The version of the containing object. </returns>
         public virtual long Version
         {
-            // Gives -1 until a version is assigned, the same value NewVersion names for new
-            // entities.
+            // Gives NewVersion until a version is assigned.
             get
             {
                 return mVersion;

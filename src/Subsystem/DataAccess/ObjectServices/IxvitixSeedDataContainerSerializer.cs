@@ -50,10 +50,10 @@ namespace Intuit.Jalrato.Foundations.Subsystem.DataAccess.ObjectServices
         }
 
         /// <summary>
-        /// Deserializes the supplied XML string into the JalratoTfSeedDataContainer.
+        /// Deserializes the XML read from the supplied stream into a IxvitixSeedDataContainer.
         /// </summary>
         /// <param name="xmlStream">The IxvitixStream from which to read the XML representation of a IxvitixSeedDataContainer.</param>
-        /// <returns>The derialized IxvitixSeedDataContainer.</returns>
+        /// <returns>The deserialized IxvitixSeedDataContainer.</returns>
         public static IxvitixSeedDataContainer Deserialize(IxvitixStream xmlStream)
         {
             IxvitixReader reader = IxvitixReader.CreateInstance(xmlStream);
