@@ -8,7 +8,7 @@ namespace Intuit.Jalrato.Foundations.Tests.Database
 {
     public class AuthenticatorTests
     {
-        // Job 12: each authenticator builds a factory that reaches MariaDB with the interceptor in charge.
+        // Each authenticator builds a factory that reaches MariaDB with the interceptor in charge.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

@@ -14,7 +14,7 @@ namespace Intuit.Jalrato.Foundations.Tests.Database
             mPaths.Add(path.ToPureString());
         }
 
-        // Job 16: a many-to-one is listed and followed, a collection is listed, a type already on the path is not followed again.
+        // A many-to-one is listed and followed, a collection is listed, a type already on the path is not followed again.
         [Fact]
         public void WalkListsTheAssociationAndCollectionPaths()
         {

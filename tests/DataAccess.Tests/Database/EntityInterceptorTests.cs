@@ -14,7 +14,7 @@ namespace Intuit.Jalrato.Foundations.Tests.Database
     {
         private readonly IIxvitixDataAccessComponent mComponent = OrderDatabase.Factory.CreateDataAccessComponent();
 
-        // Jobs 10 and 13: saved under a principal, the order comes back stamped, with its id, money and associations.
+        // Saved under a principal, the order comes back stamped, with its id, money and associations.
         [Fact]
         public void SaveStampsCreatorAndKeepsIdAndMoneyAndUpdateRestampsModifier()
         {

@@ -38,7 +38,7 @@ namespace Intuit.Jalrato.Foundations.Tests.Database
             }
         }
 
-        // Job 15: typed inputs in, typed rows out, inside the session's transaction (the unflushed order is seen).
+        // Typed inputs in, typed rows out, inside the session's transaction (the unflushed order is seen).
         [Fact]
         public void CallProcedureTakesTypedInputsAndReadsTypedRowsInTheSessionsTransaction()
         {

@@ -14,7 +14,7 @@ namespace Intuit.Jalrato.Foundations.Tests.Database
     {
         private readonly IIxvitixDataAccessComponent mComponent = OrderDatabase.Factory.CreateDataAccessComponent();
 
-        // Job 14: only the outermost commit writes, and then notifies the observers once.
+        // Only the outermost commit writes, and then notifies the observers once.
         [Fact]
         public void NestedCommitsWriteOnceAtTheOutermostAndNotifyObserversOnce()
         {

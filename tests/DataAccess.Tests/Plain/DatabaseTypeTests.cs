@@ -7,7 +7,7 @@ using Xunit;
 namespace Intuit.Jalrato.Foundations.Tests.Plain
 {
     /// <summary>
-    /// Job 1: the database type from a dialect name.
+    /// The database type from a dialect name.
     /// </summary>
     public sealed class DatabaseTypeTests
     {

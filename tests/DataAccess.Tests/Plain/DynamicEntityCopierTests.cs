@@ -10,7 +10,7 @@ using Xunit;
 namespace Intuit.Jalrato.Foundations.Tests.Plain
 {
     /// <summary>
-    /// Job 7: a property copied between dynamic entities, converted and fitted to the target's limits.
+    /// A property copied between dynamic entities, converted and fitted to the target's limits.
     /// </summary>
     public sealed class DynamicEntityCopierTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Intuit.Jalrato.Foundations.Tests.Plain
 {
     /// <summary>
-    /// Job 9: typed entity arrays.
+    /// Typed entity arrays.
     /// </summary>
     public sealed class EntityArrayConstructorTests
     {

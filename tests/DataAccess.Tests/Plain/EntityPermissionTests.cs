@@ -9,7 +9,7 @@ using Xunit;
 namespace Intuit.Jalrato.Foundations.Tests.Plain
 {
     /// <summary>
-    /// Job 2: whether the current principal may act on an entity, and the wording of a refusal.
+    /// Whether the current principal may act on an entity, and the wording of a refusal.
     /// </summary>
     public sealed class EntityPermissionTests : IDisposable
     {

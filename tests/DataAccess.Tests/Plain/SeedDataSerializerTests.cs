@@ -10,7 +10,7 @@ using Xunit;
 namespace Intuit.Jalrato.Foundations.Tests.Plain
 {
     /// <summary>
-    /// Job 3: seed data written as XML and read back.
+    /// Seed data written as XML and read back.
     /// </summary>
     public sealed class SeedDataSerializerTests
     {

@@ -15,7 +15,7 @@ using Xunit;
 namespace Intuit.Jalrato.Foundations.Tests.Plain
 {
     /// <summary>
-    /// Jobs 11 and 8: data access configured from DataAccessProperties.xml, and the VPD helper on it.
+    /// Data access configured from DataAccessProperties.xml, and the VPD helper on it.
     /// </summary>
     public sealed class SettingsTests
     {

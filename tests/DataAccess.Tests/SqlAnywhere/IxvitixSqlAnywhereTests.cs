@@ -9,7 +9,7 @@ using Xunit;
 namespace Intuit.Jalrato.Foundations.Tests.SqlAnywhere
 {
     /// <summary>
-    /// Job 17: NHibernate on SQL Anywhere through the dialect and the driver it names (the stand-in in stubs/ serves them).
+    /// NHibernate on SQL Anywhere through the dialect and the driver it names (the stand-in in stubs/ serves them).
     /// </summary>
     public class IxvitixSqlAnywhereTests
     {
